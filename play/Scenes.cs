@@ -121,6 +121,9 @@ public static class Scenes {
 		main.btn_Pause = Button ("btn_Pause", m, go => {
 			pause.gameObject.SetActive (true);
 			Time.timeScale = 0;
+			SoundManager.StopMainBG ();
+			SoundManager.StopChimkeu_Main ();
+			SoundManager.StopHomeBG ();
 		});
 
 		TimeEnemyBar bar = Obj ("TimeEnemyBar", null).AddComponent<TimeEnemyBar> ();

@@ -260,6 +260,7 @@ public class GameTests {
 		Do ("click btn_Resume");
 		Assert.False (Find ("PopupPause").activeSelf);
 		Assert.Equal (1f, Time.timeScale);
+		Assert.True (SoundManager.Instance.soundMainBG.isPlaying);
 		MainScene before = MainScene.Instance;
 		Do ("click btn_Pause", "click btn_Reset");
 		Assert.NotSame (before, MainScene.Instance);
