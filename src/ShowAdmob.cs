@@ -69,6 +69,9 @@ public class ShowAdmob : MonoBehaviour
 		if(PlayerPrefs.GetInt("OK_ShowBanner") != 1)
 		{
 			// Create Big Banner 
+			if (this.interstitial != null) {
+				this.interstitial.Destroy ();
+			}
 			this.interstitial = new InterstitialAd(interUnitID);
 			this.interstitial.AdLoaded += this.HandleInterstitialLoaded;
 			this.interstitial.AdFailedToLoad += this.HandleInterstitialFailedToLoad;
@@ -86,10 +89,16 @@ public class ShowAdmob : MonoBehaviour
 		return new AdRequest.Builder().Build();
 	}
 
+	/// <summary>
+	/// Shows the interstitial once its load has finished; with none yet, requests one for a later call.
+	/// </summary>
 	public void ShowInter()
 	{
-		RequestShowBigBanner ();
-		this.interstitial.Show();
+		if (this.interstitial == null) {
+			RequestShowBigBanner ();
+		} else if (this.interstitial.IsLoaded ()) {
+			this.interstitial.Show();
+		}
 	}
 
 	/// <summary>
@@ -105,12 +114,11 @@ public class ShowAdmob : MonoBehaviour
 		this.bannerView.Destroy ();
 	}
 
-	/// <summary>
-	/// Needs interstitial to have been created by RequestShowBigBanner.
-	/// </summary>
 	public void DestroyBigBanner()
 	{
-		this.interstitial.Destroy ();
+		if (this.interstitial != null) {
+			this.interstitial.Destroy ();
+		}
 	}
 
 	public void ShowSmallBanner()
@@ -123,13 +131,13 @@ public class ShowAdmob : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows only when ads are not bought off and the load has finished; otherwise nothing happens
+	/// Shows only when ads are not bought off and an interstitial has loaded; otherwise nothing happens
 	/// and nothing is queued.
 	/// </summary>
 	public void ShowBigBanner()
 	{
 		if (GamePlayerPrefs.GetInapp () != 1) {
-			if (this.interstitial.IsLoaded ()) 
+			if (this.interstitial != null && this.interstitial.IsLoaded ()) 
 			{
 				this.interstitial.Show ();
 			}

@@ -147,6 +147,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void OkShowBannerLeavesNoInterstitialToShowAndNothingFails () {
+		PlayerPrefs.SetInt ("OK_ShowBanner", 1);
+		StartLevel ();
+		ShowAdmob.Instance.ShowInter ();
+		Do ("wait 60");
+		Assert.Contains ("play playerWin", Output);
+		Assert.DoesNotContain ("Exception", Output);
+		Assert.DoesNotContain ("InterstitialAd", Output);
+	}
+
+	[Fact]
 	public void ParticleManagerIsMadeOnceAndKeptAcrossScenes () {
 		Program.Start ();
 		ParticleManager particles = ParticleManager.Instance;
