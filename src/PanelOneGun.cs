@@ -92,7 +92,7 @@ public class PanelOneGun : MonoBehaviour {
 	{
 		PriraDor.SoundManager.PlayClickButton ();
 		if (GamePlayerPrefs.GetBoxGun2Used() != 2) {
-			GameObject newGunInBox2 = (GameObject)NGUITools.AddChild(ShopScene.Instance.boxUse2, gunInsToBox);
+			GameObject newGunInBox2 = NGUITools.AddChild(ShopScene.Instance.boxUse2, gunInsToBox);
 			// boxIndex must match the slot parent the child was added under.
 			newGunInBox2.GetComponent<GunInBox>().boxIndex = 2;
 			GamePlayerPrefs.SetGunConectBoxUse(2, gunSerial);
@@ -101,7 +101,7 @@ public class PanelOneGun : MonoBehaviour {
 			// Re-run so the Use button hides now that this gun is marked 2.
 			SetButtonShow();
 		} else if (GamePlayerPrefs.GetBoxGun2Used() == 2 && GamePlayerPrefs.GetBoxGun3Used() != 2) {
-			GameObject newGunInBox3 = (GameObject)NGUITools.AddChild(ShopScene.Instance.boxUse3, gunInsToBox);
+			GameObject newGunInBox3 = NGUITools.AddChild(ShopScene.Instance.boxUse3, gunInsToBox);
 			newGunInBox3.GetComponent<GunInBox>().boxIndex = 3;
 			GamePlayerPrefs.SetGunConectBoxUse(3, gunSerial);
 			GamePlayerPrefs.SetBoxGun3Used(2);
