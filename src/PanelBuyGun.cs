@@ -31,9 +31,8 @@ public class PanelBuyGun : MonoBehaviour {
 
 	public void  SetShowOneGun(int index)
 	{
-		PanelOneGun panelOneGun = GetGunbyIndex (index);
 		// Throws if no entry matches, since GetGunbyIndex returns null then.
-		panelOneGun.SetButtonShow();
+		GetGunbyIndex (index).SetButtonShow();
 	}
 
 

@@ -70,7 +70,7 @@ public class PanelListButtonGun : MonoBehaviour {
 
 		if (indexGamePlayerPrefs3 != 0) {
 			ButtonGun buttonGun3 = GetGunbyIndex (indexGamePlayerPrefs3);
-			GameObject buttonGunIns3 = NGUITools.AddChild (gameObject, buttonGun3.gameObject);
+			NGUITools.AddChild (gameObject, buttonGun3.gameObject);
 		}
 	
 	}

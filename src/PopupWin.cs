@@ -43,8 +43,7 @@ public class PopupWin : MonoBehaviour {
 		// Only the first clear of the highest unlocked level unlocks the next one, up to 68;
 		// replays get half the bonus.
 		if (GamePlayerPrefs.GetCurrentLevel() >= GamePlayerPrefs.GetMaxLevel() && GamePlayerPrefs.GetCurrentLevel() < 68) {
-			int maxLevel = GamePlayerPrefs.GetMaxLevel();
-			GamePlayerPrefs.SetMaxLevel(maxLevel + 1);
+			GamePlayerPrefs.SetMaxLevel(GamePlayerPrefs.GetMaxLevel() + 1);
 
 
 		} else {
