@@ -34,8 +34,8 @@ public class BoxGunUsed : MonoBehaviour {
 
 		if (indexGamePlayerPrefs2 != 0) {
 		
-			GunInBox gunInBoxx2 = GetGunbyIndex (indexGamePlayerPrefs2);
-			GameObject gunW2 = NGUITools.AddChild (boxgun2, gunInBoxx2.gameObject);
+			GunInBox gunInBox2 = GetGunbyIndex (indexGamePlayerPrefs2);
+			GameObject gunW2 = NGUITools.AddChild (boxgun2, gunInBox2.gameObject);
 			// The clone is told its slot so a click clears the right one.
 			gunW2.GetComponent<GunInBox>().boxIndex = 2;
 		}
